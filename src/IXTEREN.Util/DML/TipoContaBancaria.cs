@@ -1,0 +1,12 @@
+namespace IXTEREN.Util.DML
+{
+    public enum TipoContaBancaria
+    {
+        ContaCorrenteIndividual,
+        ContaCorrenteConjunta,
+        PoupancaIndividual,
+        PoupancaConjunta,
+        ContaSalario,
+        ContaPagamento
+    }
+}
