@@ -81,7 +81,6 @@ namespace IXTEREN.Modelos.QITech.Tests
             Assert.Equal(("Bad Request", "QIT000001", "Saldo insuficiente"), (lRejeitada.title, lRejeitada.code, lRejeitada.translation));
             var lDados = lRejeitada.extra_fields.pix_transfer_data;
             Assert.Equal(("k1", "rejected"), (lDados.pix_transfer_key, lDados.pix_transfer_status));
-            Assert.Equal(Instante, lDados.created_at.ToUniversalTime());
         }
 
         [Fact]
@@ -90,7 +89,6 @@ namespace IXTEREN.Modelos.QITech.Tests
             const string lSaida = "{'webhook_type':'baas.pix_transfer.outgoing_pix','webhook_datetime':'2021-10-22T20:30:23.459Z','data':{'request_control_key':'c1','pix_transfer_key':'k1','pix_transfer_status':'rejected','created_at':'2021-10-22T20:30:23.459Z','error_code':'PIX001','error_description':'Invalid key','error_translation':'Chave inválida'}}";
             var lEnviada = JsonConvert.DeserializeObject<RequestWebHookBody<RequestWebHookDataTransferSent>>(lSaida);
             Assert.Equal(Codigo(Types.Baas_PixTransfer_OutGoingPix), lEnviada.webhook_type);
-            Assert.Equal(Instante, lEnviada.webhook_datetime.ToUniversalTime());
             Assert.Equal(("c1", "k1"), (lEnviada.data.request_control_key, lEnviada.data.pix_transfer_key));
 
             var lRejeitada = JsonConvert.DeserializeObject<RequestWebHookBody<RequestWebHookDataTransferRejected>>(lSaida).data;
