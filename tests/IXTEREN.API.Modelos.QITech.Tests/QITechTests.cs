@@ -66,8 +66,8 @@ namespace IXTEREN.Modelos.QITech.Tests
         [Fact]
         public void Estorno()
         {
-            AssertJson(new RequestReversal { request_control_key = "c3", reversal_amount = 1000, reversal_reason = "MD06", reversal_message = "estorno" },
-                "{'request_control_key':'c3','reversal_amount':1000,'reversal_reason':'MD06','reversal_message':'estorno'}");
+            AssertJson(new RequestReversal { request_control_key = "c3", reversal_amount = 10.5, reversal_reason = "MD06", reversal_message = "estorno" },
+                "{'request_control_key':'c3','reversal_amount':10.5,'reversal_reason':'MD06','reversal_message':'estorno'}");
         }
 
         [Fact]

@@ -57,7 +57,7 @@ namespace IXTEREN.Modelos.QITech.Pix
         [DataMember]
         public string request_control_key { get; set; }
         [DataMember]
-        public int reversal_amount { get; set; }
+        public double reversal_amount { get; set; }
         [DataMember]
         public string reversal_reason { get; set; }
         [DataMember]
